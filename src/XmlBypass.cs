@@ -43,8 +43,8 @@ public static class XmlBypass
     }
 
     public static bool GetBoolean(this XmlNode node, bool @default = false) {
-        // A missing node reads as "0", so it returns false whatever @default is.
-        string value = (node == null ? "0" : node.InnerText);
+        // A missing node reads as "", so it returns @default.
+        string value = (node == null ? "" : node.InnerText);
 
         int intValue = 0;
         // Any whole number counts: 0 is false, any other value, including negatives, is true.
